@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// Same behaviour as Enemy2 but looked up by the "Enemy3" tag.
+/// </summary>
+public class Enemy3 : MonoBehaviour
+{
+    public float speed = 0.024f;
+    public int HP;
+    public GameObject deadEnemy;
+    Score score;
+    Player player;
+    public bool close = false;
+    public bool stopfight = false;
+    public GameObject AKicon;
+    public GameObject health;
+    void Awake()
+    {
+        score = GameObject.Find("Score").GetComponent<Score>();
+        player = GameObject.Find("Player").GetComponent<Player>();
+    }
+    void Update()
+    {
+        // Speed ramps with the score bands, matching Enemy1 and Enemy2.
+        if (score.score >= 20 && score.score < 40)
+        {
+            speed = 0.03f;
+        }
+        else if (score.score >= 40 && score.score < 60)
+        {
+            speed = 0.035f;
+        }
+        else if (score.score >= 60 && score.score < 80)
+        {
+            speed = 0.04f;
+        }
+        else if (score.score >= 80 && score.score < 100)
+        {
+            speed = 0.045f;
+        }
+        else if (score.score >= 100)
+        {
+            speed = 0.05f;
+        }
+        if (player.dead != true)
+        {
+            transform.rotation = Quaternion.LookRotation(Vector3.forward, player.transform.position - transform.position);
+            // Holds at sqrt(44), about 6.6 units, from the player.
+            if (Mathf.Pow(transform.position.x - player.transform.position.x, 2) + Mathf.Pow(transform.position.y - player.transform.position.y, 2) > 44)
+            {
+                close = false;
+                transform.position = transform.position + transform.up * speed; ;
+            }
+            else close = true;
+        }
+        else
+        {
+            stopfight = true;
+        }
+        // Destroy is deferred, so the position used for the corpse and drops stays valid.
+        if (HP <= 0)
+        {
+            Destroy(gameObject);
+            Instantiate(deadEnemy, transform.position, transform.rotation);
+            score.score++;
+            // One-in-nine drop chances, as for the other enemies.
+            int sp = Random.Range(1, 10);
+            Quaternion rotation = new Quaternion(0, 1, 0, 0);
+            if (sp == 2)
+            {
+                Instantiate(AKicon, transform.position, rotation);
+            }
+            if (sp == 3)
+            {
+                Instantiate(health, transform.position, rotation);
+            }
+        }
+    }
+    public void hurt()
+    {
+        HP--;
+    }
+}

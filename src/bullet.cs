@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Stretches the bullet sprite longer while the rifle is equipped.
+/// </summary>
+public class bullet : MonoBehaviour
+{
+    Player player;
+    void Awake()
+    {
+        player = GameObject.Find("Player").GetComponent<Player>();
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        if(player.guns==1)
+        {
+            Vector3 scale = new Vector3(0.01f, 0.04f, 1);
+            this.transform.localScale = scale;
+        }
+        else
+        {
+            Vector3 scale = new Vector3(0.01f, 0.05f, 1);
+            this.transform.localScale = scale;
+        }
+    }
+}
