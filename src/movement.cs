@@ -75,13 +75,12 @@ public class movement : MonoBehaviour
             {
                 transform.position = transform.position - y * speed * 0.3f;
                 transform.position = transform.position - x * speed * 0.3f;
-                // Only the y pull-back is undone when out of bounds; the x pull-back is always
-                // restored, so the x shortening is dropped.
+                // Both pull-backs are undone only when the damped position leaves the circle.
                 if (Mathf.Pow(transform.position.x, 2) + Mathf.Pow(transform.position.y, 2) > 380.25)
                 {
                     transform.position = transform.position + y * speed * 0.3f;
+                    transform.position = transform.position + x * speed * 0.3f;
                 }
-                transform.position = transform.position + x * speed * 0.3f;
             }
             if (xxx == 1)
             {
@@ -90,8 +89,8 @@ public class movement : MonoBehaviour
                 if (Mathf.Pow(transform.position.x, 2) + Mathf.Pow(transform.position.y, 2) > 380.25)
                 {
                     transform.position = transform.position + y * speed * 0.3f;
+                    transform.position = transform.position - x * speed * 0.3f;
                 }
-                transform.position = transform.position - x * speed * 0.3f;
             }
         }
         if (Input.GetKey(KeyCode.S))
@@ -109,8 +108,8 @@ public class movement : MonoBehaviour
                 if (Mathf.Pow(transform.position.x, 2) + Mathf.Pow(transform.position.y, 2) > 380.25)
                 {
                     transform.position = transform.position - y * speed * 0.3f;
+                    transform.position = transform.position + x * speed * 0.3f;
                 }
-                transform.position = transform.position + x * speed * 0.3f;
             }
             if (xxx == 1)
             {
@@ -119,8 +118,8 @@ public class movement : MonoBehaviour
                 if (Mathf.Pow(transform.position.x, 2) + Mathf.Pow(transform.position.y, 2) > 380.25)
                 {
                     transform.position = transform.position - y * speed * 0.3f;
+                    transform.position = transform.position - x * speed * 0.3f;
                 }
-                transform.position = transform.position - x * speed * 0.3f;
             }
         }
     }
