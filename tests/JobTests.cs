@@ -203,7 +203,7 @@ public class JobTests
         Assert.InRange(rifles, 1, 12);
         Assert.InRange(medkits, 1, 12);
         float[] rifleAt = Engine.Objects.Where(o => o.name == "AKicon(Clone)").Select(o => o.transform.position.x).ToArray();
-        Assert.Empty(Engine.Objects.Where(o => o.name == "Healthicon(Clone)" && rifleAt.Contains(o.transform.position.x)));
+        Assert.DoesNotContain(Engine.Objects, o => o.name == "Healthicon(Clone)" && rifleAt.Contains(o.transform.position.x));
         Play.Run(90);
         Assert.Equal(45, Play.Count("Corpse(Clone)"));
         Play.Run(1);
