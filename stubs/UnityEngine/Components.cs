@@ -13,8 +13,14 @@ namespace UnityEngine
         {
             get
             {
-                GameObject found = Engine.objects.Find(o => o.tag == "MainCamera" && o.GetComponent<Camera>() is not null);
-                return found?.GetComponent<Camera>();
+                foreach (GameObject o in Engine.objects)
+                {
+                    if (o.tag == "MainCamera" && o.GetComponent<Camera>() is Camera cam)
+                    {
+                        return cam;
+                    }
+                }
+                return null;
             }
         }
 

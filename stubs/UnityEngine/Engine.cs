@@ -2,6 +2,7 @@
 // Not the engine's own code. Engine is the host's side and no part of the engine's API.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -47,7 +48,7 @@ namespace UnityEngine
         // Removes what DontDestroyOnLoad does not keep and builds the scene.
         public static void Load(string name)
         {
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects)
             {
                 if (o.transform.parent is null && !o.keep)
                 {
@@ -81,7 +82,7 @@ namespace UnityEngine
                 }
             }
             Triggers();
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects)
             {
                 if (o.destroyFrame <= frameCount)
                 {
@@ -156,7 +157,7 @@ namespace UnityEngine
             List<CircleCollider2D> colliders = new List<CircleCollider2D>();
             foreach (GameObject o in objects)
             {
-                colliders.AddRange(o.components.FindAll(c => c is CircleCollider2D).ConvertAll(c => (CircleCollider2D)c));
+                colliders.AddRange(o.components.OfType<CircleCollider2D>());
             }
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
