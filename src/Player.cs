@@ -40,7 +40,7 @@ public class Player : MonoBehaviour
             else
             {
                 ak47 = GameObject.Find("AK471").GetComponent<AK47>();
-                if(ak47.charge<=6)
+                if(ak47.charge<=8)
                 {
                     ak47.charge = ak47.charge + 2;
                 }

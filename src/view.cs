@@ -14,13 +14,12 @@ public class view : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Animator receives the previous frame's run state, lagging one frame behind movement.
-        anim.SetBool("Run",run);
         if(player.run){
             run = true;
         }
         if(!player.run){
             run = false;
         }
+        anim.SetBool("Run",run);
     }
 }

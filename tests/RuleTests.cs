@@ -44,7 +44,7 @@ public class RuleTests
         Play.Spawn<AKICON>(Scenes.riflePickup, 0, 0);
         Play.Run(1);
         Assert.Equal(3, rifle.charge);
-        rifle.charge = 7;
+        rifle.charge = 9;
         Play.Spawn<AKICON>(Scenes.riflePickup, 0, 0);
         Play.Run(2);
         Assert.Equal("30/300", Play.Text("Ammo"));
