@@ -30,9 +30,9 @@ public class movement : MonoBehaviour
         }
         Vector3 y = new Vector3(0, 1, 0);
         Vector3 x = new Vector3(1, 0, 0);
-        // xx records D held and xxx records A held this frame, for diagonal damping below.
-        int xx = 0;
-        int xxx = 0;
+        // right records D held and left records A held this frame, for diagonal damping below.
+        int right = 0;
+        int left = 0;
         Vector3 position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         this.transform.rotation = Quaternion.LookRotation(Vector3.forward, position - transform.position);
         //左右
@@ -45,7 +45,7 @@ public class movement : MonoBehaviour
         // instead of stopping dead.
         if (Input.GetKey(KeyCode.D))
         {
-            xx = 1;
+            right = 1;
             transform.position = transform.position + x * speed;
             if (Mathf.Pow(transform.position.x, 2) + Mathf.Pow(transform.position.y, 2) > 380.25)
             {
@@ -54,7 +54,7 @@ public class movement : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.A))
         {
-            xxx = 1;
+            left = 1;
             transform.position = transform.position - x * speed;
             if (Mathf.Pow(transform.position.x, 2) + Mathf.Pow(transform.position.y, 2) > 380.25)
             {
@@ -71,7 +71,7 @@ public class movement : MonoBehaviour
             }
             // On a diagonal, both axes are pulled back by 30%, so the step is 0.7 speed per axis;
             // with speed 0.05 that is 0.035 each way, about 0.0495 total instead of 0.0707.
-            if (xx == 1)
+            if (right == 1)
             {
                 transform.position = transform.position - y * speed * 0.3f;
                 transform.position = transform.position - x * speed * 0.3f;
@@ -82,7 +82,7 @@ public class movement : MonoBehaviour
                     transform.position = transform.position + x * speed * 0.3f;
                 }
             }
-            if (xxx == 1)
+            if (left == 1)
             {
                 transform.position = transform.position - y * speed * 0.3f;
                 transform.position = transform.position + x * speed * 0.3f;
@@ -101,7 +101,7 @@ public class movement : MonoBehaviour
                 transform.position = transform.position + y * speed;
             }
             // Mirror of the W diagonal damping for S.
-            if (xx == 1)
+            if (right == 1)
             {
                 transform.position = transform.position + y * speed * 0.3f;
                 transform.position = transform.position - x * speed * 0.3f;
@@ -111,7 +111,7 @@ public class movement : MonoBehaviour
                     transform.position = transform.position + x * speed * 0.3f;
                 }
             }
-            if (xxx == 1)
+            if (left == 1)
             {
                 transform.position = transform.position + y * speed * 0.3f;
                 transform.position = transform.position + x * speed * 0.3f;
