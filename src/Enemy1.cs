@@ -53,7 +53,7 @@ public class Enemy1 : MonoBehaviour
             if (Mathf.Pow(transform.position.x - player.transform.position.x, 2) + Mathf.Pow(transform.position.y - player.transform.position.y, 2) > 2.5)
             {
                 close = false;
-                transform.position = transform.position + transform.up * speed; ;
+                transform.position = transform.position + transform.up * speed;
             }
             else close = true;
             if (Mathf.Pow(transform.position.x - player.transform.position.x, 2) + Mathf.Pow(transform.position.y - player.transform.position.y, 2) > 14)
@@ -78,16 +78,16 @@ public class Enemy1 : MonoBehaviour
             Destroy(gameObject);
             Instantiate(deadEnemy, transform.position, transform.rotation);
             score.score++;
-            // Random.Range(int) excludes the top value, so sp is 1 to 9; each drop has a 1 in 9
+            // Random.Range(int) excludes the top value, so roll is 1 to 9; each drop has a 1 in 9
             // chance and the two are exclusive.
-            int sp = Random.Range(1, 10);
+            int roll = Random.Range(1, 10);
             // (0,1,0,0) is a 180° turn about Y, which mirrors the icon sprite.
             Quaternion rotation = new Quaternion(0, 1, 0, 0);
-            if (sp == 2)
+            if (roll == 2)
             {
                 Instantiate(AKicon, transform.position, rotation);
             }
-            if (sp == 3)
+            if (roll == 3)
             {
                 Instantiate(health, transform.position, rotation);
             }

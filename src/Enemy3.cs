@@ -49,7 +49,7 @@ public class Enemy3 : MonoBehaviour
             if (Mathf.Pow(transform.position.x - player.transform.position.x, 2) + Mathf.Pow(transform.position.y - player.transform.position.y, 2) > 44)
             {
                 close = false;
-                transform.position = transform.position + transform.up * speed; ;
+                transform.position = transform.position + transform.up * speed;
             }
             else close = true;
         }
@@ -64,13 +64,13 @@ public class Enemy3 : MonoBehaviour
             Instantiate(deadEnemy, transform.position, transform.rotation);
             score.score++;
             // One-in-nine drop chances, as for the other enemies.
-            int sp = Random.Range(1, 10);
+            int roll = Random.Range(1, 10);
             Quaternion rotation = new Quaternion(0, 1, 0, 0);
-            if (sp == 2)
+            if (roll == 2)
             {
                 Instantiate(AKicon, transform.position, rotation);
             }
-            if (sp == 3)
+            if (roll == 3)
             {
                 Instantiate(health, transform.position, rotation);
             }
