@@ -10,7 +10,7 @@ public class AKICON : MonoBehaviour
     {
         Destroy(gameObject, 10);
     }
-    public void desto()
+    public void destroy()
     {
         Destroy(gameObject);
     }

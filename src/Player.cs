@@ -35,7 +35,7 @@ public class Player : MonoBehaviour
             if(guns==1)
             {
                 guns = 2;
-                col.gameObject.GetComponent<AKICON>().desto();
+                col.gameObject.GetComponent<AKICON>().destroy();
             }
             else
             {
@@ -48,7 +48,7 @@ public class Player : MonoBehaviour
                 {
                     ak47.charge = 10;
                 }
-                col.gameObject.GetComponent<AKICON>().desto();
+                col.gameObject.GetComponent<AKICON>().destroy();
             }
         }
         // Health caps at 10, since HP must be 9 or below to pick one up; the HUD shows HP times
@@ -56,7 +56,7 @@ public class Player : MonoBehaviour
         if(col.tag=="health"&&HP<=9)
         {
             HP++;
-            col.gameObject.GetComponent<healthicon>().desto();
+            col.gameObject.GetComponent<healthicon>().destroy();
         }
     }
 }
