@@ -6,7 +6,7 @@ public class shuriken : MonoBehaviour
     public float speed;
     public bool hitplayer;
     private Player player;
-    private Vector3 SPvector;
+    private Vector3 offset;
     private Score score;
 
     void Awake()
@@ -48,7 +48,7 @@ public class shuriken : MonoBehaviour
         if(hitplayer && !player.dead){
             // Keeps the fixed offset captured on contact so the star stays at the same spot
             // relative to the player.
-            transform.position = player.transform.position - SPvector;
+            transform.position = player.transform.position - offset;
         }
     }
     void OnTriggerEnter2D(Collider2D col ){
@@ -57,7 +57,7 @@ public class shuriken : MonoBehaviour
             hitplayer = true;
             // Offset measured at the moment of contact; Update subtracts it from the player
             // position each frame.
-            SPvector = player.transform.position - transform.position;
+            offset = player.transform.position - transform.position;
 			col.gameObject.GetComponent<Player>().hurt();
             col.gameObject.GetComponent<Player>().hurt();
             col.gameObject.GetComponent<movement>().getshuriken();
