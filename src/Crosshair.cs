@@ -12,11 +12,8 @@ public class Crosshair : MonoBehaviour
         {
             Cursor.visible = false;
         }
-        float x, y;
         Vector3 position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        x = position.x;
-        y = Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
         // z of -9 keeps it in front of the 2D sprites.
-        transform.position = new Vector3(x, y, -9);
+        transform.position = new Vector3(position.x, position.y, -9);
     }
 }

@@ -15,13 +15,11 @@ public class bullet : MonoBehaviour
     {
         if(player.guns==1)
         {
-            Vector3 scale = new Vector3(0.01f, 0.04f, 1);
-            this.transform.localScale = scale;
+            this.transform.localScale = new Vector3(0.01f, 0.04f, 1);
         }
         else
         {
-            Vector3 scale = new Vector3(0.01f, 0.05f, 1);
-            this.transform.localScale = scale;
+            this.transform.localScale = new Vector3(0.01f, 0.05f, 1);
         }
     }
 }
