@@ -15,8 +15,7 @@ public class pistolbullet : MonoBehaviour
     }
     void onhit()
     {
-        Quaternion rotation = Quaternion.Euler(0, 0, 0);
-        Instantiate(hit, transform.position, rotation);
+        Instantiate(hit, transform.position, Quaternion.identity);
     }
     // Update is called once per frame
     void Update()

@@ -11,8 +11,7 @@ public class revolverbullet : MonoBehaviour
     }
 
     void onhit(){
-        Quaternion rot=Quaternion.Euler(0f,0f,0f);
-		Instantiate(hit,transform.position,rot);
+		Instantiate(hit,transform.position,Quaternion.identity);
 	}
 
     // Update is called once per frame

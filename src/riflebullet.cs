@@ -12,8 +12,7 @@ public class riflebullet : MonoBehaviour
         Destroy(this.gameObject,2);
     }
     void onhit(){
-        Quaternion rot=Quaternion.Euler(0f,0f,0f);
-		Instantiate(hit,transform.position,rot);
+		Instantiate(hit,transform.position,Quaternion.identity);
 	}
     // Update is called once per frame
     void Update()

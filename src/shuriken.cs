@@ -15,8 +15,7 @@ public class shuriken : MonoBehaviour
         score = GameObject.Find("Score").GetComponent<Score>();
     }
     void onhit(){
-        Quaternion rot=Quaternion.Euler(0f,0f,0f);
-		Instantiate(hit,transform.position,rot);
+		Instantiate(hit,transform.position,Quaternion.identity);
 	}
     // Update is called once per frame
     void Update()

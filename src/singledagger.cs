@@ -13,8 +13,7 @@ public class singledagger : MonoBehaviour
         anim = this.gameObject.GetComponent<Animator>();
     }
     void onhit(){
-        Quaternion rot=Quaternion.Euler(0f,0f,0f);
-		Instantiate(hit,transform.position,rot);
+		Instantiate(hit,transform.position,Quaternion.identity);
 	}
     void Update(){
 		// Nearly transparent (alpha 0.04) unless the enemy is moving close.
