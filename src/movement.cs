@@ -28,8 +28,8 @@ public class movement : MonoBehaviour
         {
             speed = 0.05f;
         }
-        Vector3 y = new Vector3(0, 1, 0);
-        Vector3 x = new Vector3(1, 0, 0);
+        Vector3 y = Vector3.up;
+        Vector3 x = Vector3.right;
         // right records D held and left records A held this frame, for diagonal damping below.
         int right = 0;
         int left = 0;

@@ -124,7 +124,7 @@ namespace UnityEngine
             set => localRotation = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
 
-        public Vector3 up => rotation * new Vector3(0, 1, 0);
+        public Vector3 up => rotation * Vector3.up;
 
         // Setting the parent keeps the world position and rotation.
         public Transform parent
