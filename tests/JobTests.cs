@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, through the example's scenes and src/'s scripts.
+/// One test for each thing the game does, through the example's scenes and src/'s scripts.
 /// </summary>
 public class JobTests
 {
